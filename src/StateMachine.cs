@@ -63,3 +63,20 @@ namespace LossScriptsTypes
         #endregion
     }
 }
+
+namespace LossScriptsTypes
+{
+    /// <summary>
+    /// A state of the engine's state machine.
+    /// </summary>
+    public sealed class State
+    {
+    }
+
+    /// <summary>
+    /// A variable of the engine's state machine.
+    /// </summary>
+    public sealed class StateVariable
+    {
+    }
+}
