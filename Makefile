@@ -3,17 +3,14 @@
 ENGINE := stubs/engine
 NUGET = $(shell dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 
-.PHONY: build test run
-
-build: $(ENGINE)
-	dotnet build src -nologo -v q
-
-$(ENGINE): stubs/engine.cpp
-	g++ -O1 -std=c++17 -Wall -o $@ $< $$(pkg-config --cflags --libs mono-2)
+.PHONY: test run
 
 test: $(ENGINE)
 	dotnet build tests -nologo -v q
 	$(ENGINE) $(NUGET)xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/LossScriptsTypes.Tests.dll -noappdomain -parallel none
+
+$(ENGINE): stubs/engine.cpp
+	g++ -O1 -std=c++17 -Wall -o $@ $< $$(pkg-config --cflags --libs mono-2)
 
 run: $(ENGINE)
 	dotnet build example -nologo -v q

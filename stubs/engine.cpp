@@ -177,7 +177,7 @@ static void registerCalls()
     add(CALL("Audio", "StopAllSource_SoundManager"), +[]() { channels.clear(); });
     add(CALL("Audio", "PauseAllSource_SoundManager"), +[](bool pause) {
         for (auto& channel : channels)
-            channel.second = pause ? Channel::Paused : Channel::Playing;
+            pauseChannel(channel.first, pause);
     });
     add(CALL("Audio", "RemoveAllSource_SoundManager"), +[]() { sources.clear(); });
 
