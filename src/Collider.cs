@@ -26,10 +26,9 @@ namespace LossScriptsTypes
         // Vector2 position
         public Vector2 position
         {
-            // Native code fills the out struct; the setter copies value into a local because a ref
-            // argument cannot be the property value itself.
+            // Native code fills the out struct and reads the value passed by ref.
             get { Vector2 vec; GetPosition_Collider(this, out vec); return vec; }
-            set { Vector2 tmp = value; SetPosition_Collider(this, ref tmp); }
+            set { SetPosition_Collider(this, ref value); }
         }
         // RigidBody body
         public RigidBody body
