@@ -240,7 +240,7 @@ namespace LossScriptsTypes
         }
         public string textureName
         {
-            get { string _n; SpriteRenderer.GetTextureName_SpriteRendererComponent(this, out _n); return _n; }
+            get { string name; SpriteRenderer.GetTextureName_SpriteRendererComponent(this, out name); return name; }
             set { SpriteRenderer.SetTextureName_SpriteRendererComponent(this, value); }
         }
         /// <summary>
