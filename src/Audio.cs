@@ -71,7 +71,7 @@ namespace LossScriptsTypes
             get { return IsMasterMute_SoundManager(); }
             set { SetMasterMute_SoundManager(value); }
         }
-        // add sourcce
+        // add source
         public static void AddSource(AudioSource source)
         {
             // Hands the component object itself to native code; what the manager keeps for it is

@@ -101,7 +101,7 @@ namespace LossScriptsTypes
     public class Renderer : Component
     {
         /// <summary>
-        /// Not used by any member shown here.
+        /// Not used by any member.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern static private Renderer GetRenderer_RendererComponent(Renderer render);
