@@ -30,7 +30,7 @@ namespace LossScriptsTypes
         /// The getter goes through the base Collider's position call while the setter is
         /// box-specific, so both names must stay registered with the runtime.
         /// </summary>
-        public Vector2 position { get { Vector2 temp; Collider.GetPosition_Collider(this, out temp); return temp; } set { SetPosition_BoxCollider(this, ref value); } }
+        public new Vector2 position { get { Vector2 temp; Collider.GetPosition_Collider(this, out temp); return temp; } set { SetPosition_BoxCollider(this, ref value); } }
         public float width { get { return GetWidth_BoxCollider(this); } set { SetWidth_BoxCollider(this, value); } }
         public float height { get { return GetHeight_BoxCollider(this); } set { SetHeight_BoxCollider(this, value); } }
         /// <summary>
